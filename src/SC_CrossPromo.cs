@@ -22,6 +22,8 @@ public class SC_CrossPromo : MonoBehaviour
 
     public bool b_ReDownloadEverything;
 
+    public string s_ServerURL = "http://203.0.113.10/zennolix/crosspromo/"; //The server of the promotion list and its images
+
 
 
     bool b_IsAndroid; //We asbolutely need to know what device we're on (for store links)
@@ -55,7 +57,7 @@ public class SC_CrossPromo : MonoBehaviour
     IEnumerator CheckCrossPromoData()
     {
         float f_StartTime = Time.timeSinceLevelLoad;
-        WWW www = new WWW("http://203.0.113.10/zennolix/crosspromo/crosspromodata.txt");
+        WWW www = new WWW(s_ServerURL + "crosspromodata.txt");
         while (!www.isDone && www.error == null)
         {
             if (Time.timeSinceLevelLoad - f_StartTime > 1)
@@ -72,6 +74,10 @@ public class SC_CrossPromo : MonoBehaviour
             if (_CrossContainerOnline != null) //Well actually if it's a crosspromocontainer.
             {
                 StartCoroutine("LoadRandomCrossPromoAd");
+                if (b_ReDownloadEverything)
+                {
+                    StartCoroutine("DownloadLocalImagesCoroutine");
+                }
             }
             else
             {
@@ -147,7 +153,7 @@ public class SC_CrossPromo : MonoBehaviour
 		else //We have to download it.
 		{
 
-			WWW www = new WWW("http://203.0.113.10/zennolix/crosspromo/images/" + _CrossContainerOnline.Li_GamesList[i_AdID].s_imageName + ".png");
+			WWW www = new WWW(s_ServerURL + "images/" + _CrossContainerOnline.Li_GamesList[i_AdID].s_imageName + ".png");
 			while (!www.isDone && www.error == null)
 			{
 				if (Time.timeSinceLevelLoad - f_StartTime > 1) //Loadingiming abort because too long
@@ -176,7 +182,7 @@ public class SC_CrossPromo : MonoBehaviour
             {
                 continue;
             }
-            WWW www = new WWW("http://203.0.113.10/zennolix/crosspromo/images/" + _CrossContainerOnline.Li_GamesList[i].s_imageName + ".png");
+            WWW www = new WWW(s_ServerURL + "images/" + _CrossContainerOnline.Li_GamesList[i].s_imageName + ".png");
             yield return www;
             System.IO.File.WriteAllBytes(s_ImagePath, www.texture.EncodeToPNG());
         }

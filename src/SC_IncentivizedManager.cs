@@ -62,12 +62,9 @@ public class SC_IncentivizedManager : MonoBehaviour {
 		// Blocks repeat taps until the ad result comes back; skipped or failed ads re-enable it.
 		if(!b_ButtonPressed)
 		{
-			b_ButtonPressed = true;
-
-			
-			// If no ad is ready the flag stays set, so the button stays dead until
-			// ShowIncentivized(true) runs again.
+			// Set only when an ad is shown, so with no ad ready the button keeps working.
 			if(Advertisement.isReady ("rewardedVideoZone")){
+				b_ButtonPressed = true;
 				var options = new ShowOptions();
 				options.pause = true;
 				

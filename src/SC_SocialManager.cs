@@ -69,8 +69,8 @@ public class SC_SocialManager : MonoBehaviour
 	}
 	#region //LEADERBOARDS 
 	/// <summary>
-	/// Each else-if chain reports only the highest tier reached. For example, a best score of 600
-	/// reports the 500 achievement but not the 100 one.
+	/// Every tier reached is reported. For example, a best score of 600 reports the 500 and the 100
+	/// achievements.
 	/// </summary>
 	public static void STATIC_UpdateHighScore()
 	{
@@ -88,13 +88,13 @@ public class SC_SocialManager : MonoBehaviour
 
 				});
 			}
-			else if(SC_Manager.i_BestScore >= 500)
+			if(SC_Manager.i_BestScore >= 500)
 			{
 				Social.ReportProgress("ACHIEVEMENT_SCORE_500_ID",100, (bool success) => {
 					
 				});
 			}
-			else if(SC_Manager.i_BestScore >= 100)
+			if(SC_Manager.i_BestScore >= 100)
 			{
 				Social.ReportProgress("ACHIEVEMENT_SCORE_100_ID",100, (bool success) => {
 					
@@ -108,25 +108,25 @@ public class SC_SocialManager : MonoBehaviour
 					
 				});
 			}
-			else if(SC_Manager.i_EnnemiesKilled >= 500)
+			if(SC_Manager.i_EnnemiesKilled >= 500)
 			{
 				Social.ReportProgress("ACHIEVEMENT_KILLS_500_ID",100, (bool success) => {
 					
 				});
 			}
-			else if(SC_Manager.i_EnnemiesKilled >= 100)
+			if(SC_Manager.i_EnnemiesKilled >= 100)
 			{
 				Social.ReportProgress("ACHIEVEMENT_KILLS_100_ID",100, (bool success) => {
 					
 				});
 			}
-			else if(SC_Manager.i_EnnemiesKilled >= 50)
+			if(SC_Manager.i_EnnemiesKilled >= 50)
 			{
 				Social.ReportProgress("ACHIEVEMENT_KILLS_50_ID",100, (bool success) => {
 					
 				});
 			}
-			else if(SC_Manager.i_EnnemiesKilled >= 10)
+			if(SC_Manager.i_EnnemiesKilled >= 10)
 			{
 				Social.ReportProgress("ACHIEVEMENT_KILLS_10_ID",100, (bool success) => {
 					
