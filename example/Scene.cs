@@ -73,8 +73,9 @@ public static class Scene
 		foreach (Type t in scripts)
 			Find(t).gameObject.SetActive(true);
 		Engine.Frame();
-		foreach (string s_Hidden in new[] { "SC_CasinoSystem", "SC_ShopSelection", "SC_BallShop", "GA_GameOverMenu" })
+		foreach (string s_Hidden in new[] { "SC_CasinoSystem", "SC_ShopSelection", "SC_BallShop", "GA_GameOverMenu", "GA_ButterHero" })
 			Engine.Objects.Find(o => o.name == s_Hidden).SetActive(false);
+		Find<SC_CasinoSystem>().Img_WhiteScreen.enabled = false;
 	}
 
 	public static Component Find(Type t) { return Engine.Objects.Select(o => o.GetComponent(t)).FirstOrDefault(c => c != null); }
