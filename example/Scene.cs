@@ -1,5 +1,6 @@
 // The engine's part: builds the scene as Unity would load it, and runs a typed command on it.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -113,11 +114,17 @@ public static class Scene
 		if (method != null)
 			method.Invoke(method.IsStatic ? null : target, method.GetParameters().Select(p => s_Value == null ? p.DefaultValue : Parse(s_Value, p.ParameterType)).ToArray());
 		else if (s_Value == null)
-			Console.WriteLine(field != null ? field.GetValue(target) : property.GetValue(target));
+			Print(field != null ? field.GetValue(target) : property.GetValue(target));
 		else if (field != null)
 			field.SetValue(target, Parse(s_Value, field.FieldType));
 		else
 			property.SetValue(target, Parse(s_Value, property.PropertyType));
+	}
+
+	// A list or dictionary prints its items
+	static void Print(object value)
+	{
+		Console.WriteLine(value is IEnumerable items && !(value is string) ? string.Join(", ", items.Cast<object>()) : value);
 	}
 
 	static object Parse(string s_Value, Type t)
