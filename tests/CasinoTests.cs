@@ -20,6 +20,7 @@ public class CasinoTests : SceneTest
 		int i_Hero = Scene.Find<SC_ShopSelection>().Li_HeroNames.IndexOf(Casino.TXT_GiftName.text);
 		int i_Ball = Balls.Li_BallNames.IndexOf(Casino.TXT_GiftName.text);
 		Assert.True(i_Hero >= 0 ? SC_Manager.Dic_PlayerID_Purchased[i_Hero.ToString()] : SC_Manager.Dic_BallID_Purchased[i_Ball.ToString()]);
+		Assert.Equal(i_Hero != 0 && i_Ball != 0, Casino.GA_NewText.activeSelf);
 		Engine.Run(3.5f);
 		Assert.False(Casino.GA_ButterHero.activeSelf);
 		Engine.Run(0.7f);
