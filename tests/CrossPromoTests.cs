@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
@@ -34,7 +35,8 @@ public class CrossPromoTests : SceneTest, IDisposable
 			files["/images/Promo" + i + ".png"] = png;
 		Server.Prefixes.Add(s_URL);
 		Server.Start();
-		Task.Run(() =>
+		// Its own thread (GetContext throws there once closed): a pool thread held by it would leave the downloads waiting for another
+		Task.Factory.StartNew(() =>
 		{
 			while (Server.IsListening)
 			{
@@ -42,7 +44,11 @@ public class CrossPromoTests : SceneTest, IDisposable
 				context.Response.OutputStream.Write(files[context.Request.Url.AbsolutePath]);
 				context.Response.Close();
 			}
-		});
+		}, TaskCreationOptions.LongRunning);
+		// The process's first request is slow (code still to compile): make it before the game's one-second limit counts
+		WWW www = new WWW(s_URL + "crosspromodata.txt");
+		while (!www.isDone)
+			Thread.Sleep(10);
 		return s_URL;
 	}
 
