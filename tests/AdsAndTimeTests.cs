@@ -20,13 +20,13 @@ public class AdsAndTimeTests : SceneTest
 	public void FreezeFrameStopsTimeUntilTheDurationAfterTheLastCall()
 	{
 		Build();
-		SC_TimeManager.FreezeFrame(0.4f);
+		SC_TimeManager.FreezeFrame(1);
 		Assert.Equal(0, Time.timeScale);
-		Engine.Run(0.25f);
-		SC_TimeManager.FreezeFrame(0.4f);
-		Engine.Run(0.25f);
+		Engine.Run(0.5f);
+		SC_TimeManager.FreezeFrame(1);
+		Engine.Run(0.6f);
 		Assert.Equal(0, Time.timeScale);
-		Engine.Run(0.3f);
+		Engine.Run(0.6f);
 		Assert.Equal(1, Time.timeScale);
 	}
 }
