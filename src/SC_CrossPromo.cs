@@ -68,7 +68,7 @@ public class SC_CrossPromo : MonoBehaviour
             }
             yield return null;
         }
-        if (www.text != null) //If you've downloaded something
+        if (www.error == null && www.text != null) //If you've downloaded something
         {
             _CrossContainerOnline = JsonMapper.ToObject<CrossPromoContainer>(www.text);
             if (_CrossContainerOnline != null) //Well actually if it's a crosspromocontainer.
@@ -165,6 +165,11 @@ public class SC_CrossPromo : MonoBehaviour
 
 				yield return null;
 			}
+			if (www.error != null) //Loading failed
+			{
+				UseLocalDatas();
+				yield break;
+			}
 
 			_Spr_Promo = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), Vector2.zero);
 		}
@@ -184,6 +189,10 @@ public class SC_CrossPromo : MonoBehaviour
             }
             WWW www = new WWW(s_ServerURL + "images/" + _CrossContainerOnline.Li_GamesList[i].s_imageName + ".png");
             yield return www;
+            if (www.error != null)
+            {
+                continue;
+            }
             System.IO.File.WriteAllBytes(s_ImagePath, www.texture.EncodeToPNG());
         }
         System.IO.File.WriteAllText(Application.dataPath + "/Resources/[Modules]/CrossPromotion/3.Assets/crosspromodata.txt", JsonMapper.ToJson(_CrossContainerOnline));
@@ -217,11 +226,11 @@ public class SC_CrossPromo : MonoBehaviour
             {
                 if (b_IsAndroid)
                 {
-                    Application.OpenURL(_CrossContainerOnline.Li_GamesList[i_AdID].s_StoreLinkAndroid);
+                    OpenBundledStoreURL(_CrossContainerOnline.Li_GamesList[i_AdID].s_StoreLinkAndroid);
                 }
                 else
                 {
-                    Application.OpenURL(_CrossContainerOnline.Li_GamesList[i_AdID].s_StoreLinkIos);
+                    OpenBundledStoreURL(_CrossContainerOnline.Li_GamesList[i_AdID].s_StoreLinkIos);
                 }
             }
             else //Using localdatas.
@@ -237,6 +246,24 @@ public class SC_CrossPromo : MonoBehaviour
             }
         }
     }
+    void OpenBundledStoreURL(string s_Link) //A downloaded link is opened only on a store that the bundled list links to
+    {
+        foreach (GameToPromote _Game in _CrossContainerLocal.Li_GamesList)
+        {
+            if (StoreOf(s_Link) != null && StoreOf(s_Link) == StoreOf(b_IsAndroid ? _Game.s_StoreLinkAndroid : _Game.s_StoreLinkIos))
+            {
+                Application.OpenURL(s_Link);
+                return;
+            }
+        }
+    }
+
+    private static string StoreOf(string s_Link) //The scheme and host of a link
+    {
+        System.Uri _Uri;
+        return System.Uri.TryCreate(s_Link, System.UriKind.Absolute, out _Uri) ? _Uri.GetLeftPart(System.UriPartial.Authority) : null;
+    }
+
     public void CloseAd()
     {
         if (!b_AdClosed)

@@ -15,8 +15,8 @@ public class CrossPromoTests : SceneTest, IDisposable
 	HttpListener Server = new HttpListener();
 	SC_CrossPromo Promo { get { return Scene.Find<SC_CrossPromo>(); } }
 
-	// A local server whose list names a game beyond the bundled ones, with its 2x3 image
-	string Serve()
+	// A local server whose list names a game beyond the bundled ones, with its 2x3 image and links on s_Store; a missing file is a 404 page
+	string Serve(string s_Store = "https://example.com", bool b_Listed = true)
 	{
 		TcpListener port = new TcpListener(IPAddress.Loopback, 0);
 		port.Start();
@@ -25,7 +25,7 @@ public class CrossPromoTests : SceneTest, IDisposable
 		byte[] png = new byte[24];
 		png[19] = 2;
 		png[23] = 3;
-		string s_Game = "{\"s_imageName\":\"Promo{0}\",\"s_StoreLinkAndroid\":\"https://example.com/android/game{0}\"}";
+		string s_Game = "{\"s_imageName\":\"Promo{0}\",\"s_StoreLinkAndroid\":\"" + s_Store + "/android/game{0}\"}";
 		Dictionary<string, byte[]> files = new Dictionary<string, byte[]>
 		{
 			{ "/crosspromodata.txt", Encoding.UTF8.GetBytes("{\"Li_GamesList\":[" + string.Join(",", new[] { 0, 1, 2, 3 }.Select(i => s_Game.Replace("{0}", i.ToString()))) + "],\"i_ID_LastGameReleased\":3}") },
@@ -33,6 +33,8 @@ public class CrossPromoTests : SceneTest, IDisposable
 		};
 		foreach (int i in new[] { 0, 1, 2 })
 			files["/images/Promo" + i + ".png"] = png;
+		if (!b_Listed)
+			files.Remove("/crosspromodata.txt");
 		Server.Prefixes.Add(s_URL);
 		Server.Start();
 		// Its own thread (GetContext throws there once closed): a pool thread held by it would leave the downloads waiting for another
@@ -41,7 +43,13 @@ public class CrossPromoTests : SceneTest, IDisposable
 			while (Server.IsListening)
 			{
 				HttpListenerContext context = Server.GetContext();
-				context.Response.OutputStream.Write(files[context.Request.Url.AbsolutePath]);
+				byte[] body;
+				if (!files.TryGetValue(context.Request.Url.AbsolutePath, out body))
+				{
+					context.Response.StatusCode = 404;
+					body = Encoding.UTF8.GetBytes("Not found");
+				}
+				context.Response.OutputStream.Write(body);
 				context.Response.Close();
 			}
 		}, TaskCreationOptions.LongRunning);
@@ -68,13 +76,26 @@ public class CrossPromoTests : SceneTest, IDisposable
 	}
 
 	[Fact]
-	public void NoServerGivesTheBundledList()
+	public void ALinkOffTheBundledStoresIsNotOpened()
+	{
+		Build(Serve("https://example.org"));
+		Engine.Run(2.5f);
+		Assert.Equal("Promo3", Promo.ImgGameToPromote.sprite.name);
+		Promo.OpenStore();
+		Assert.DoesNotContain("OpenURL", Log.ToString());
+	}
+
+	[Fact]
+	public void NoServerOrNoListGivesTheBundledList()
 	{
 		Build();
 		Engine.Run(1.5f);
 		Assert.Equal("Promo2", Promo.ImgGameToPromote.sprite.name);
 		Promo.OpenStore();
 		Assert.Contains("OpenURL https://example.com/android/game2", Log.ToString());
+		Build(Serve(b_Listed: false));
+		Engine.Run(1.5f);
+		Assert.Equal("Promo2", Promo.ImgGameToPromote.sprite.name);
 	}
 
 	[Fact]

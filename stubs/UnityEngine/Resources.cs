@@ -86,14 +86,18 @@ namespace UnityEngine
 
 		public WWW(string url)
 		{
-			client.GetByteArrayAsync(url).ContinueWith(task =>
+			client.GetAsync(url).ContinueWith(task =>
 			{
 				if (task.IsFaulted)
 					error = task.Exception.InnerException.Message;
 				else
 				{
-					text = Encoding.UTF8.GetString(task.Result);
-					texture = new Texture2D(task.Result) { name = Path.GetFileNameWithoutExtension(new Uri(url).AbsolutePath) };
+					// An HTTP error keeps its body, as the engine's does
+					if (!task.Result.IsSuccessStatusCode)
+						error = (int)task.Result.StatusCode + " " + task.Result.ReasonPhrase;
+					byte[] data = task.Result.Content.ReadAsByteArrayAsync().Result;
+					text = Encoding.UTF8.GetString(data);
+					texture = new Texture2D(data) { name = Path.GetFileNameWithoutExtension(new Uri(url).AbsolutePath) };
 				}
 				b_Done = true;
 			});
@@ -101,7 +105,7 @@ namespace UnityEngine
 
 		public bool isDone { get { return b_Done; } }
 		public string error { get; private set; }
-		public string text { get; private set; }
+		public string text { get; private set; } = ""; // as the engine's: empty when the request failed
 		public Texture2D texture { get; private set; }
 	}
 }
