@@ -248,9 +248,10 @@ public class SC_CrossPromo : MonoBehaviour
     }
     void OpenBundledStoreURL(string s_Link) //A downloaded link is opened only on a store that the bundled list links to
     {
+        string s_Store = StoreOf(s_Link);
         foreach (GameToPromote _Game in _CrossContainerLocal.Li_GamesList)
         {
-            if (StoreOf(s_Link) != null && StoreOf(s_Link) == StoreOf(b_IsAndroid ? _Game.s_StoreLinkAndroid : _Game.s_StoreLinkIos))
+            if (s_Store != null && s_Store == StoreOf(b_IsAndroid ? _Game.s_StoreLinkAndroid : _Game.s_StoreLinkIos))
             {
                 Application.OpenURL(s_Link);
                 return;
