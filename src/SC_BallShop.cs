@@ -34,8 +34,8 @@ public class SC_BallShop : MonoBehaviour
 	}
 
 	public static int GetBallCount() { return _instance.Li_BallIDs.Count; }
-	public static string GetCharID(int _i) { return _instance.Li_BallIDs[_i]; }
-	public static Sprite GetCharSprite(int _i) { return _instance.Li_BallSprites[_i]; }
+	public static string GetBallID(int _i) { return _instance.Li_BallIDs[_i]; }
+	public static Sprite GetBallSprite(int _i) { return _instance.Li_BallSprites[_i]; }
 	public static string GetBallName(int _i) { return _instance.Li_BallNames[_i]; }
 
 	public static void AddBall(string _ID)

@@ -88,7 +88,7 @@ public class SC_CasinoSystem : MonoBehaviour{
 			{
 				// Rebase the index into the ball list before any ball lookup.
 				i_RandomWin -= SC_ShopSelection.GetCharCount ();
-				if(SC_Manager.Dic_BallID_Purchased[SC_BallShop.GetCharID(i_RandomWin)])
+				if(SC_Manager.Dic_BallID_Purchased[SC_BallShop.GetBallID(i_RandomWin)])
 				{
 					GA_NewText.SetActive(false);
 				}
@@ -96,9 +96,9 @@ public class SC_CasinoSystem : MonoBehaviour{
 				{
 					GA_NewText.SetActive(true);
 				}
-				SC_BallShop.AddBall (SC_BallShop.GetCharID(i_RandomWin));
+				SC_BallShop.AddBall (SC_BallShop.GetBallID(i_RandomWin));
 				SC_Manager.i_LastIDBallUsed = i_RandomWin;
-				Img_RendHero.sprite = SC_BallShop.GetCharSprite(i_RandomWin);
+				Img_RendHero.sprite = SC_BallShop.GetBallSprite(i_RandomWin);
 				TXT_GiftName.text = SC_BallShop.GetBallName(i_RandomWin);
 				b_ISaChar = false;
 				StartCoroutine ("ShowBallCharCoroutine");
