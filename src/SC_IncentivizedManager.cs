@@ -43,14 +43,14 @@ public class SC_IncentivizedManager : MonoBehaviour {
 		ShowIncentivized (false);
 	}
 
-	public static void ShowIncentivized (bool b_) {
-		if(!b_)
+	public static void ShowIncentivized (bool b_Show) {
+		if(!b_Show)
 		{
-			_instance.GA_GiftSystem.SetActive (b_);
+			_instance.GA_GiftSystem.SetActive (b_Show);
 		}
-		else if (b_ && _instance.i_Counter <= 6)
+		else if (b_Show && _instance.i_Counter <= 6)
 		{
-			_instance.GA_GiftSystem.SetActive(b_);
+			_instance.GA_GiftSystem.SetActive(b_Show);
 			_instance.b_ButtonPressed = false;
 			_instance.Text_GiftText.gameObject.SetActive (true);
 			_instance.Text_Coins.gameObject.SetActive (false);
@@ -98,13 +98,13 @@ public class SC_IncentivizedManager : MonoBehaviour {
 	public void GetGift () {
 		// Each finished ad counts toward the limit and grants 20 coins.
 		i_Counter ++;
-		int i0_ = 20;
+		int i_GiftCoins = 20;
 			
 		Text_GiftText.gameObject.SetActive (false);
 		Text_Coins.gameObject.SetActive (true);
-		Text_Coins.text = "+ "+i0_;
+		Text_Coins.text = "+ "+i_GiftCoins;
 
-		SC_CoinManager.STATIC_AddGiftCOINS (RectT_Gift.anchoredPosition,i0_);
+		SC_CoinManager.STATIC_AddGiftCOINS (RectT_Gift.anchoredPosition,i_GiftCoins);
 
 		StartCoroutine ("HideGiftCoroutine");
 		

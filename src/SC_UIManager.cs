@@ -34,24 +34,24 @@ public class SC_UIManager : MonoBehaviour
 		_instance.TXT_Coins.text = SC_Manager.i_Coins.ToString();
 	}
 
-	public static void STATIC_ShowStartMenu(bool b_)
+	public static void STATIC_ShowStartMenu(bool b_Show)
 	{
-		_instance.GA_StartMenu.SetActive(b_);
+		_instance.GA_StartMenu.SetActive(b_Show);
 	}
 
-	public static void STATIC_ShowGameOverMenu(bool b_)
+	public static void STATIC_ShowGameOverMenu(bool b_Show)
 	{
-		_instance.GA_GameOverMenu.SetActive(b_);
+		_instance.GA_GameOverMenu.SetActive(b_Show);
 	}
 
-	public static void ShowCasinoSystem(bool b_)
+	public static void ShowCasinoSystem(bool b_Show)
 	{
-		_instance.GA_CasinoSystem.SetActive(b_);
+		_instance.GA_CasinoSystem.SetActive(b_Show);
 	}
 
-	public static void ShowBallStore(bool b_)
+	public static void ShowBallStore(bool b_Show)
 	{
-		_instance.GA_BallShop.SetActive(b_);
+		_instance.GA_BallShop.SetActive(b_Show);
 	}
 
 	public static void STATIC_ShowStoreCharSelectionScreen()
