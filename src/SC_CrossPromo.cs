@@ -101,23 +101,23 @@ public class SC_CrossPromo : MonoBehaviour
     void UseLocalDatas()
     {
         Debug.Log("Local Data Enabled");
-        int Random;
+        int i_GameID;
         if (_CrossContainerLocal.i_ID_LastGameReleased != 99 && _CrossContainerLocal.i_ID_LastGameReleased != i_ThisGameID)
         {
-            Random = _CrossContainerLocal.i_ID_LastGameReleased;
+            i_GameID = _CrossContainerLocal.i_ID_LastGameReleased;
         }
         else
         {
             while (true) //We're trying to get a random game ID
             {
-                Random = UnityEngine.Random.Range(0, _CrossContainerLocal.Li_GamesList.Count);
-                if (Random != i_ThisGameID)
+                i_GameID = UnityEngine.Random.Range(0, _CrossContainerLocal.Li_GamesList.Count);
+                if (i_GameID != i_ThisGameID)
                 {
                     break;
                 }
             }
         }
-        i_AdID = Random; //We're storing the ID of the random game we're going to promote
+        i_AdID = i_GameID; //We're storing the ID of the random game we're going to promote
         Sprite _Spr_Promo = Resources.Load<Sprite>("[Modules]/CrossPromotion/3.Assets/" + _CrossContainerLocal.Li_GamesList[i_AdID].s_imageName);
         ImgGameToPromote.sprite = _Spr_Promo;
         ImgGameToPromote.color = Color.white; b_CrossPromoEnabled = true;
@@ -126,24 +126,24 @@ public class SC_CrossPromo : MonoBehaviour
     public IEnumerator LoadRandomCrossPromoAd()
 	{  // we have the list in _CrossContainer
         float f_StartTime = Time.timeSinceLevelLoad;
-        int Random;
+        int i_GameID;
         if (_CrossContainerOnline.i_ID_LastGameReleased != 99 && _CrossContainerOnline.i_ID_LastGameReleased != i_ThisGameID)
         {
-            Random = _CrossContainerOnline.i_ID_LastGameReleased;
+            i_GameID = _CrossContainerOnline.i_ID_LastGameReleased;
         }
         else
         {
             while (true) //We're trying to get a random game ID
             {
-                Random = UnityEngine.Random.Range(0, _CrossContainerOnline.Li_GamesList.Count);
-                if (Random != i_ThisGameID)
+                i_GameID = UnityEngine.Random.Range(0, _CrossContainerOnline.Li_GamesList.Count);
+                if (i_GameID != i_ThisGameID)
                 {
                     break;
                 }
             }
         }
 
-        i_AdID = Random;        //We're storing the ID of the random game we're going to promote
+        i_AdID = i_GameID;        //We're storing the ID of the random game we're going to promote
         Sprite _Spr_Promo;
 		if (i_AdID < _CrossContainerLocal.Li_GamesList.Count) //We have the images in the application.
 		{
@@ -156,7 +156,7 @@ public class SC_CrossPromo : MonoBehaviour
 			WWW www = new WWW(s_ServerURL + "images/" + _CrossContainerOnline.Li_GamesList[i_AdID].s_imageName + ".png");
 			while (!www.isDone && www.error == null)
 			{
-				if (Time.timeSinceLevelLoad - f_StartTime > 1) //Loadingiming abort because too long
+				if (Time.timeSinceLevelLoad - f_StartTime > 1) //Loading aborted because too long
 				{
 					Debug.Log("Loading Aborded");
 					UseLocalDatas();
